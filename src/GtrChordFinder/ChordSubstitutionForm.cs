@@ -186,7 +186,7 @@ namespace GtrChordFinder
 
         /// <summary>
         /// Maps each interval of the chord's spelling to a note of the root's scale. If the root is
-        /// Unknown, every entry stays null.
+        /// None, every entry stays null.
         /// </summary>
         private string[] GetNoteNames(string strChordType, string strRootNote)
         {
@@ -197,7 +197,7 @@ namespace GtrChordFinder
             for (int i = 0; i < arrNoteIntervalSpelling.Length; i++)
             {
                 int nScaleIndex = OBVARENConvert.IntervalString_ToScaleNotesIndex(arrNoteIntervalSpelling[i]);
-                if (keyNotes != KeyNames.Unknown)
+                if (keyNotes != KeyNames.None)
                     arrNoteNames[i] = ScaleDictionary.GetNote(keyNotes, nScaleIndex);
             }
             return arrNoteNames;

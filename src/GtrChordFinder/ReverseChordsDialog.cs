@@ -147,7 +147,7 @@ namespace GtrChordFinder
                     for (int j=0;j < sortedList.Count; j++)
                     {
                         intervalString += sortedList[j];
-                        if(j < sortedList.Count - 2)
+                        if(j < sortedList.Count - 1 && sortedList[j + 1] != null)
                         {
                             intervalString += "-";
                         }

@@ -13,7 +13,7 @@ namespace MusicUtils
     private static readonly Interval[] _AddedNinthIntervals				= {Interval.Unison, Interval.M3, Interval.P5, Interval.M9};
     private static readonly Interval[] _AugmentedIntervals				= {Interval.Unison, Interval.M3, Interval.aug5};
     private static readonly Interval[] _AugmentedSeventhIntervals			= {Interval.Unison, Interval.M3, Interval.aug5, Interval.m7};
-    private static readonly Interval[] _AugmentedSeventhAddNineIntervals			= {Interval.Unison, Interval.M3, Interval.aug5, Interval.M9};
+    private static readonly Interval[] _AugmentedSeventhAddNineIntervals			= {Interval.Unison, Interval.M3, Interval.aug5, Interval.m7, Interval.M9};
     private static readonly Interval[] _AugmentedSeventhFlatNineIntervals		= {Interval.Unison, Interval.M3, Interval.aug5, Interval.m7, Interval.m9};
     private static readonly Interval[] _AugmentedSeventhSharpNineIntervals	= {Interval.Unison, Interval.M3, Interval.aug5, Interval.m7, Interval.aug9};
     private static readonly Interval[] _DiminishedIntervals				= {Interval.Unison, Interval.m3, Interval.dim5};
@@ -22,7 +22,7 @@ namespace MusicUtils
     private static readonly Interval[] _FifthIntervals					= {Interval.Unison, Interval.P5};
     private static readonly Interval[] _MajorIntervals					= {Interval.Unison, Interval.M3, Interval.P5};
     private static readonly Interval[] _MajorNinthIntervals				= {Interval.Unison, Interval.M3, Interval.P5, Interval.M7, Interval.M9};
-    private static readonly Interval[] _MajorNinthSharpElevenIntervals		= {Interval.Unison, Interval.M3, Interval.P5, Interval.M7, Interval.aug11};
+    private static readonly Interval[] _MajorNinthSharpElevenIntervals		= {Interval.Unison, Interval.M3, Interval.P5, Interval.M7, Interval.M9, Interval.aug11};
     private static readonly Interval[] _MajorSeventhIntervals				= {Interval.Unison, Interval.M3, Interval.P5, Interval.M7};
     private static readonly Interval[] _MajorSeventhAugmentedFifthIntervals	= {Interval.Unison, Interval.M3, Interval.aug5, Interval.M7};
     private static readonly Interval[] _MajorSeventhFlatFifthIntervals		= {Interval.Unison, Interval.M3, Interval.dim5, Interval.M7};

@@ -36,7 +36,7 @@ namespace GtrChordFinder.Scales
         string[] _scaleNotesBb = { "Bb", "Db", "Eb", "Fb", "F", "Ab" };
         string[] _scaleNotesF = { "F", "Ab", "Bb", "Cb", "C", "Eb" };
 
-        Interval[] _intervals = { Interval.Unison, Interval.m3, Interval.P4, Interval.dim5, Interval.P5, Interval.M7 };
+        Interval[] _intervals = { Interval.Unison, Interval.m3, Interval.P4, Interval.dim5, Interval.P5, Interval.m7 };
 
         /// <summary>
         /// Only the key is stored. Note spelling is resolved each time ScaleNotes is read, so
@@ -73,7 +73,7 @@ namespace GtrChordFinder.Scales
             // The fifth degree offers a single chord type.
             _diatonicChords.Add(Interval.P5, new List<ChordTypes>() { ChordTypes.MinorSeventhSharpFifth });
 
-            _diatonicChords.Add(Interval.M7, new List<ChordTypes>() {
+            _diatonicChords.Add(Interval.m7, new List<ChordTypes>() {
                 ChordTypes.SuspendedFourth,  ChordTypes.SuspendedSecond, ChordTypes.Fifth
             });
         }

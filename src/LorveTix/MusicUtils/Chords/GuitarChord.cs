@@ -113,7 +113,7 @@ namespace LorveTix.MusicUtils.Chords
             // key written
             // frets and fingers and string written
 
-            if (_eKeyName != KeyNames.ERR && _bMoveable)
+            if (_eKeyName != KeyNames.None && _bMoveable)
             {
                 // The 99 sentinel lets the first played string always win; -1 strings are skipped,
                 // and on a tie the lower index is kept.
@@ -162,7 +162,7 @@ namespace LorveTix.MusicUtils.Chords
         {
             int nFret;
             string noteName;
-            // The instrument is only asked for note names when the key is ERR; otherwise names
+            // The instrument is only asked for note names when the key is None; otherwise names
             // come from the key and each string's interval, whatever the fret.
             Guitar g = new Guitar();
 
@@ -173,7 +173,7 @@ namespace LorveTix.MusicUtils.Chords
                 {
                     nFret = _nFrets[i];
                     int nIndex = OBVARENConvert.IntervalString_ToScaleNotesIndex(_strIntervals[i]);
-                    if (_eKeyName != KeyNames.ERR)
+                    if (_eKeyName != KeyNames.None)
                     {
                         noteName = ScaleDictionary.GetNote(_eKeyName, nIndex);
                     }
@@ -308,7 +308,7 @@ namespace LorveTix.MusicUtils.Chords
                         }
                         // Note names are drawn one row below the spellings, at row 6, and only
                         // when a key is set.
-                        if (_eKeyName != KeyNames.ERR && _bShowNoteNames)
+                        if (_eKeyName != KeyNames.None && _bShowNoteNames)
                         {
                             if (nFontSize == 4)
                             {
@@ -322,7 +322,7 @@ namespace LorveTix.MusicUtils.Chords
                     }
                 }
 
-                if (_eKeyName != KeyNames.ERR && _bMoveable)
+                if (_eKeyName != KeyNames.None && _bMoveable)
                 {
                     // the font is constant to maintain uniformity
                     float fHeight = tFont.GetHeight(g);
@@ -338,7 +338,7 @@ namespace LorveTix.MusicUtils.Chords
                 tFormat.LineAlignment = StringAlignment.Center;
 
                 string strTxt = "";
-                if (_eKeyName != KeyNames.ERR)
+                if (_eKeyName != KeyNames.None)
                     strTxt = OBVARENConvert.KeyName_ToString(_eKeyName);
 
                 if (strTxt.Length > 0) strTxt += " ";
@@ -352,7 +352,7 @@ namespace LorveTix.MusicUtils.Chords
                     strTxt += OBVARENConvert.ChordTypeInterval_ToLongString(_eChordType);
                 }
                 string strCompareNote;
-                // With key ERR this still converts the enum, but the key text was left out of the
+                // With key None this still converts the enum, but the key text was left out of the
                 // title above.
                 strCompareNote = OBVARENConvert.KeyName_ToString(_eKeyName);
                 // see which note is different

@@ -27,7 +27,7 @@ namespace LorveTix.MusicUtils.Defs
 		public static int					nChordStartX		= nChordWidthPad / 2;
 		public static int					nChordStartY		= nChordHeightPad / 2;
 		public static float					fZoomPercent		= 100;
-		public static int					nZoomPercent		= 25;
+		public static int					nZoomPercent		= 100;
 
 		public enum NoteBackType
 		{

@@ -51,7 +51,7 @@ namespace LorveTix.MusicUtils.Defs {
 		aug9,
 		P11=17,
 		aug11,
-		m13=21,
+		m13=20,
 		M13
 	}
 }

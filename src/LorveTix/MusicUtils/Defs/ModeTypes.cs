@@ -89,4 +89,13 @@ namespace LorveTix.MusicUtils.Defs {
 		ThirteenthSuspendedFourth,
 		Undefined
 	}
+
+	/// <summary>
+	/// Octave and register of a note for Instrument.NoteOn, which reads neither yet.
+	/// </summary>
+	public enum Octave {
+	}
+
+	public enum InstrumentRegister {
+	}
 }

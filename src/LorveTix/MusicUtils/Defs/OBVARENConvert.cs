@@ -1,5 +1,4 @@
 using System;
-using GtrPro;
 
 namespace LorveTix.MusicUtils.Defs
 {
@@ -33,8 +32,8 @@ namespace LorveTix.MusicUtils.Defs
             };
 
         /// <summary>
-        /// Indexed by (Int32)KeyNames in KeyName_ToLongName, so this must stay in the KeyNames enum
-        /// order.
+        /// Indexed by (Int32)KeyNames - 1 in KeyName_ToLongName, since KeyNames starts with None, so
+        /// this must stay in the KeyNames enum order.
         /// </summary>
         private static String[] _strKeyLongNames =
             {
@@ -69,7 +68,7 @@ namespace LorveTix.MusicUtils.Defs
 		        "minor",
                 "minAdd9",
                 "min11",
-                 "m11(no9)",
+                 "min11(no9)",
                 "min9",
                 "min7",
                  "min7b5","min7#5","min6",
@@ -143,6 +142,32 @@ namespace LorveTix.MusicUtils.Defs
             };
         private static String[] _strIntervalNumbers =
                     { 	"1",	"b2",	"2",	"#2"	};
+
+        /// <summary>
+        /// Interval names as SemiToneIntegerToIntervalString gives them out, listed in ascending
+        /// order for ChordConstructionHelper.SortIntervals.
+        /// </summary>
+        public const String SEMI_TONE_UNISON = "1";
+        public const String SEMI_TONE_MINOR_2 = "b2";
+        public const String SEMI_TONE_MAJOR_2 = "2";
+        public const String SEMI_TONE_MINOR_3 = "b3";
+        public const String SEMI_TONE_MAJOR_3 = "3";
+        public const String SEMI_TONE_PERFECT_4 = "4";
+        public const String SEMI_TONE_SHARP_4 = "#4";
+        public const String SEMI_TONE_FLAT_5 = "b5";
+        public const String SEMI_TONE_PERFECT_5 = "5";
+        public const String SEMI_TONE_SHARP_5 = "#5";
+        public const String SEMI_TONE_FLAT_6 = "b6";
+        public const String SEMI_TONE_MAJOR_6 = "6";
+        public const String SEMI_TONE_DOUBLE_FLAT_DIM_7 = "bb7";
+        public const String SEMI_TONE_FLAT_7 = "b7";
+        public const String SEMI_TONE_MAJOR_7 = "7";
+        public const String SEMI_TONE_FLAT_9 = "b9";
+        public const String SEMI_TONE_MAJOR_9 = "9";
+        public const String SEMI_TONE_11 = "11";
+        public const String SEMI_TONE_SHARP_11 = "#11";
+        public const String SEMI_TONE_FLAT_13 = "b13";
+        public const String SEMI_TONE_MAJOR_13 = "13";
         #endregion
         #region Conversion Methods
         public static String Interval_ToString(Interval eInterval)
@@ -262,7 +287,7 @@ namespace LorveTix.MusicUtils.Defs
         public static String KeyName_ToLongName(KeyNames eKeyName)
         {
             String              strKeyName;
-            strKeyName = (String)_strKeyLongNames[(Int32)eKeyName].Clone();
+            strKeyName = (String)_strKeyLongNames[(Int32)eKeyName - 1].Clone();
 
             return (strKeyName);
         }
@@ -1464,7 +1489,7 @@ namespace LorveTix.MusicUtils.Defs
                 case "D#": strRtn = "Eb";	break;
                 case "F#": strRtn = "Gb";	break;
                 case "G#": strRtn = "Ab";	break;
-                default: strRtn = strNoteName; break;
+                default: break;
             }
             return(strRtn);
         }
@@ -1524,7 +1549,7 @@ namespace LorveTix.MusicUtils.Defs
                 case "Eb": strRtn = ("Eb");     break;
                 case "Fb": strRtn = ("Fb");     break;
                 case "Gb": strRtn = ("Gb");     break;
-                default: strRtn = strNoteName; break;
+                default: break;
             }
             return (strRtn);
         }
@@ -1863,8 +1888,6 @@ namespace LorveTix.MusicUtils.Defs
                         { strInterval = "4";	e = IntervalScaleIdx.P4;	}	
                         
                         break;
-                    // Without flats and under ReplaceWithTwoFourSix, eighteen steps gives "4" with
-                    // P4, not "#4".
                     case 18 : 
                         if (!bUseFlats)
                         {
@@ -1872,7 +1895,7 @@ namespace LorveTix.MusicUtils.Defs
                                 OBVARENConvert.NineElevenThirteen.RelaceTwoFourSix == eNineElevenProcessing)
                             { strInterval = "#11";	e = IntervalScaleIdx.aug11; }
                             else
-                            { strInterval = "4";	e = IntervalScaleIdx.P4; }
+                            { strInterval = "#4";	e = IntervalScaleIdx.aug4; }
                         }
                         else
                         { strInterval = "b5";	e = IntervalScaleIdx.aug4;	}
