@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using LorveTix.MusicUtils;
@@ -40,6 +42,104 @@ namespace GtrChordFinder
         private void btnAllNotesOff_Click(object sender, EventArgs e)
         {
             pbGuitar.allNotesOff();
+        }
+
+        /// <summary>
+        /// Names the chord played on the neck: the lowest note that is on on each string, in an
+        /// array where index 0 is string 1, the high E, as ReverseChord expects.
+        /// </summary>
+        private void btnNameChord_Click(object sender, EventArgs e)
+        {
+            Guitar oGuitar = pbGuitar.getGuitar();
+            int[] nFrets = new int[Globals.NUMBER_OF_STRINGS];
+            string[] strNoteNames = new string[Globals.NUMBER_OF_STRINGS];
+            int nLowestFret = -1;
+
+            for (int s = 0; s < nFrets.Length; s++)
+            {
+                nFrets[s] = -1;
+                for (int f = 0; f < oGuitar.NumberOfFrets && nFrets[s] == -1; f++)
+                {
+                    if (oGuitar.GetNoteIsOn(s + 1, f))
+                    {
+                        nFrets[s] = f;
+                        strNoteNames[s] = oGuitar.GetNoteName(s + 1, f);
+                        if (nLowestFret == -1 || f < nLowestFret)
+                        {
+                            nLowestFret = f;
+                        }
+                    }
+                }
+            }
+
+            if (nLowestFret == -1)
+            {
+                MessageBox.Show("Click the notes of a chord on the neck first.");
+                return;
+            }
+
+            // Without an open string the shape is moved so that its lowest fretted note is at
+            // fret 1, as the dictionary stores moveable shapes.
+            int[] nFretsNormalized = new int[nFrets.Length];
+            List<ReverseChord> lstReverseChords = new List<ReverseChord>();
+            for (int s = 0; s < nFrets.Length; s++)
+            {
+                nFretsNormalized[s] = (nFrets[s] == -1 || nLowestFret == 0) ? nFrets[s] : nFrets[s] - nLowestFret + 1;
+            }
+            for (int s = 0; s < nFrets.Length; s++)
+            {
+                if (nFrets[s] != -1)
+                {
+                    lstReverseChords.Add(new ReverseChord(s + 1, nFrets[s], nFretsNormalized[s], nFrets, nFretsNormalized, strNoteNames[s], Color.Blue));
+                }
+            }
+
+            // A row with no key takes the key of the note played on the string that it marks "1".
+            ArrayList alChordsInDatabase = new ArrayList();
+            foreach (DataRow oRow in _guitarChordDB.Find(nFretsNormalized).Rows)
+            {
+                string strKey = oRow["Key"].ToString();
+                for (int s = 0; s < nFrets.Length && strKey == ""; s++)
+                {
+                    if (oRow["Interval" + (s + 1)].ToString() == "1")
+                    {
+                        strKey = strNoteNames[s];
+                    }
+                }
+
+                alChordsInDatabase.Add(new GuitarChord(OBVARENConvert.ChordTypeNameString_ToEnum(oRow["ChordType"].ToString()),
+                    OBVARENConvert.KeyString_ToEnum(strKey),
+                    Convert.ToInt32(oRow["Fret1"]), Convert.ToInt32(oRow["Fret2"]), Convert.ToInt32(oRow["Fret3"]),
+                    Convert.ToInt32(oRow["Fret4"]), Convert.ToInt32(oRow["Fret5"]), Convert.ToInt32(oRow["Fret6"]),
+                    Convert.ToInt32(oRow["Fingering1"]), Convert.ToInt32(oRow["Fingering2"]), Convert.ToInt32(oRow["Fingering3"]),
+                    Convert.ToInt32(oRow["Fingering4"]), Convert.ToInt32(oRow["Fingering5"]), Convert.ToInt32(oRow["Fingering6"]),
+                    oRow["Interval1"].ToString(), oRow["Interval2"].ToString(), oRow["Interval3"].ToString(),
+                    oRow["Interval4"].ToString(), oRow["Interval5"].ToString(), oRow["Interval6"].ToString(),
+                    Convert.ToBoolean(oRow["Moveable"]), true, Convert.ToBoolean(oRow["IsUserDefined"]), Color.Blue));
+            }
+
+            ReverseChordsDialog dlgReverseChords = new ReverseChordsDialog();
+            dlgReverseChords.ReverseChordsList = lstReverseChords;
+            dlgReverseChords.ChordsInDatabase = alChordsInDatabase;
+            if (dlgReverseChords.ShowDialog(this) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            // A GuitarChord holds string 6 at index 0, the dictionary string 1 in Fret1.
+            foreach (GuitarChord oChord in dlgReverseChords.ChordsListToAddToDatabase)
+            {
+                _guitarChordDB.Insert(OBVARENConvert.ChordTypeInterval_ToShortString(oChord.eChordType), OBVARENConvert.KeyName_ToString(oChord.Key),
+                    oChord.FretPos[5], oChord.FretPos[4], oChord.FretPos[3], oChord.FretPos[2], oChord.FretPos[1], oChord.FretPos[0],
+                    oChord.FingerPos[5], oChord.FingerPos[4], oChord.FingerPos[3], oChord.FingerPos[2], oChord.FingerPos[1], oChord.FingerPos[0],
+                    oChord.IntervalString,
+                    oChord.Intervals[5], oChord.Intervals[4], oChord.Intervals[3], oChord.Intervals[2], oChord.Intervals[1], oChord.Intervals[0],
+                    oChord.IsMovable, oChord._bIsUserDefined);
+            }
+            foreach (GuitarChord oChord in dlgReverseChords.ChordsListToAddToPrintWindow)
+            {
+                AddChord(oChord);
+            }
         }
 
         private void btnFind_Click(object sender, EventArgs e)
@@ -172,6 +272,7 @@ namespace GtrChordFinder
             this.pbGuitar = new LorveTix.MusicUtils.GuitarPicBox();
             this.btnAllNotesOn = new System.Windows.Forms.Button();
             this.btnAllNotesOff = new System.Windows.Forms.Button();
+            this.btnNameChord = new System.Windows.Forms.Button();
             this.lblKeys = new System.Windows.Forms.Label();
             this.lbKeys = new System.Windows.Forms.ListBox();
             this.lblChordTypes = new System.Windows.Forms.Label();
@@ -222,6 +323,16 @@ namespace GtrChordFinder
             this.btnAllNotesOff.TabIndex = 2;
             this.btnAllNotesOff.Text = "All Notes Off";
             this.btnAllNotesOff.Click += new System.EventHandler(this.btnAllNotesOff_Click);
+
+            // 
+            // btnNameChord
+            // 
+            this.btnNameChord.Location = new System.Drawing.Point(230, 190);
+            this.btnNameChord.Name = "btnNameChord";
+            this.btnNameChord.Size = new System.Drawing.Size(100, 23);
+            this.btnNameChord.TabIndex = 11;
+            this.btnNameChord.Text = "Name Chord";
+            this.btnNameChord.Click += new System.EventHandler(this.btnNameChord_Click);
 
             // 
             // lblKeys
@@ -421,6 +532,7 @@ namespace GtrChordFinder
             this.Controls.Add(this.lblChordTypes);
             this.Controls.Add(this.lbKeys);
             this.Controls.Add(this.lblKeys);
+            this.Controls.Add(this.btnNameChord);
             this.Controls.Add(this.btnAllNotesOff);
             this.Controls.Add(this.btnAllNotesOn);
             this.Controls.Add(this.pbGuitar);
@@ -437,6 +549,7 @@ namespace GtrChordFinder
         private GuitarPicBox            pbGuitar;
         private Button                  btnAllNotesOn;
         private Button                  btnAllNotesOff;
+        private Button                  btnNameChord;
         private Label                   lblKeys;
         private ListBox                 lbKeys;
         private Label                   lblChordTypes;

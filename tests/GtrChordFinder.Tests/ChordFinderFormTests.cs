@@ -1,4 +1,6 @@
-using System.Drawing;
+using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,7 +13,7 @@ namespace GtrChordFinder.Tests
     /// <summary>
     /// The main window as Program starts it, over a new dictionary for each test.
     /// </summary>
-    public class ChordFinderFormTests : System.IDisposable
+    public class ChordFinderFormTests : IDisposable
     {
         private ChordFinderForm _frm;
 
@@ -87,6 +89,91 @@ namespace GtrChordFinder.Tests
             Assert.Equal(3, arrShown.Length);
             Assert.All(arrShown, pb => Assert.Equal(ChordTypes.Minor, pb.GuitarChord.eChordType));
             Assert.Equal(new[] { -1, 0, 2, 2, 1, 0 }, arrShown.Single(pb => !pb.GuitarChord.IsMovable).GuitarChord.FretPos);
+        }
+    
+        /// <summary>
+        /// Plays the frets (index 0 is string 1, -1 for none) and clicks Name Chord; onShown reads
+        /// the dialog once its rows are built and clicks one of its buttons.
+        /// </summary>
+        private void NameChord(int[] nFrets, Action<ReverseChordsDialog, TableLayoutPanel> onShown)
+        {
+            GuitarPicBox pbGuitar = Get<GuitarPicBox>("pbGuitar");
+            for (int s = 0; s < nFrets.Length; s++)
+            {
+                if (nFrets[s] != -1)
+                {
+                    pbGuitar.noteOn(s + 1, nFrets[s]);
+                }
+            }
+
+            Timer tmr = new Timer();
+            tmr.Interval = 100;
+            tmr.Tick += (sender, e) =>
+            {
+                ReverseChordsDialog dlg = Application.OpenForms.OfType<ReverseChordsDialog>().SingleOrDefault();
+                if (dlg != null && dlg.Controls.Find("tlp", false).Length > 0)
+                {
+                    tmr.Stop();
+                    onShown(dlg, (TableLayoutPanel)dlg.Controls.Find("tlp", false)[0]);
+                }
+            };
+            tmr.Start();
+            Get<Button>("btnNameChord").PerformClick();
+            tmr.Dispose();
+        }
+
+        private static string[] RowTexts(TableLayoutPanel tlp, int nRow)
+        {
+            return tlp.Controls.Cast<Control>().Where(ctl => tlp.GetRow(ctl) == nRow).OrderBy(ctl => tlp.GetColumn(ctl)).Select(ctl => ctl.Text).ToArray();
+        }
+
+        [Fact]
+        public void NameChordFindsTheChordAndTheDictionaryShape()
+        {
+            List<ReverseChord> lstReverseChords = null;
+            string[] arrRow = null;
+            NameChord(new[] { 0, 1, 0, 2, 3, -1 }, (dlg, tlp) =>
+            {
+                lstReverseChords = dlg.ReverseChordsList;
+                arrRow = RowTexts(tlp, 0);
+                ((Button)dlg.Controls.Find("button1", false)[0]).PerformClick();
+            });
+
+            ReverseChord oRootOn5 = lstReverseChords.Single(rc => rc._rootStringNum == 5);
+            Assert.Equal(ChordTypes.Major, oRootOn5._enharmonicChordSpelling_eChordTypes[0]);
+            Assert.Equal(KeyNames.C, oRootOn5._guitarChords[0].Key);
+            Assert.Equal(new[] { "x", "1", "3", "5", "1", "3" }, oRootOn5._guitarChords[0].Intervals);
+            Assert.Equal("1-3-5", arrRow[2]);
+            Assert.Equal("yes", arrRow[4]);
+        }
+
+        [Fact]
+        public void DictionarySpellingOfASixStringShape()
+        {
+            string[] arrRow = null;
+            NameChord(new[] { 0, 0, 1, 2, 2, 0 }, (dlg, tlp) =>
+            {
+                arrRow = RowTexts(tlp, 0);
+                ((Button)dlg.Controls.Find("button1", false)[0]).PerformClick();
+            });
+
+            Assert.Equal("1-3-5", arrRow[2]);
+        }
+
+        [Fact]
+        public void NamedChordIsAddedToDictionaryAndChordPanel()
+        {
+            NameChord(new[] { -1, 3, 4, 3, 2, -1 }, (dlg, tlp) =>
+            {
+                ((CheckBox)tlp.Controls.Find("chkAddToDictionary_Row_0", false)[0]).Checked = true;
+                ((CheckBox)tlp.Controls.Find("chkAddToPrintWindow_Row_0", false)[0]).Checked = true;
+                ((Button)dlg.Controls.Find("btnAddChords", false)[0]).PerformClick();
+            });
+
+            DataRow oRow = new GuitarChordDB().Find(new[] { -1, 2, 3, 2, 1, -1 }).Rows.Cast<DataRow>().Single();
+            Assert.Equal("dim", oRow["ChordType"]);
+            Assert.True(Convert.ToBoolean(oRow["IsUserDefined"]));
+            Assert.Equal(ChordTypes.Diminished, ShownChords().Single().GuitarChord.eChordType);
         }
     }
 }
