@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using GtrChordFinder.Scales;
 using LorveTix.MusicUtils;
 using LorveTix.MusicUtils.Chords;
 using LorveTix.MusicUtils.Defs;
@@ -32,6 +33,67 @@ namespace GtrChordFinder
 
             lbChordTypes.Items.Add("All");
             lbChordTypes.Items.AddRange(OBVARENConvert.ChordTypeIntervalNames_ToLongStringArray());
+
+            cbScaleKey.Items.AddRange(OBVARENConvert.KeyNames_ToStringArray());
+            cbScaleKey.SelectedIndex = 0;
+            cbScale.Items.AddRange(new string[] { "Major", "Natural Minor", "Harmonic Minor", "Melodic Minor",
+                "Major Pentatonic", "Minor Pentatonic", "Blues" });
+            cbScale.SelectedIndex = 0;
+        }
+
+        private Scale CreateScale(string strScale, KeyNames eKey)
+        {
+            switch (strScale)
+            {
+                case "Natural Minor": return new NaturalMinorScale(eKey);
+                case "Harmonic Minor": return new HarmonicMinorScale(eKey);
+                case "Melodic Minor": return new MelodicMinorScale(eKey);
+                case "Major Pentatonic": return new MajorPentatonicScale(eKey);
+                case "Minor Pentatonic": return new MinorPentatonicScale(eKey);
+                case "Blues": return new BluesScale(eKey);
+                default: return new MajorScale(eKey);
+            }
+        }
+
+        /// <summary>
+        /// Turns on the scale's notes on the neck, labelled with the scale's own spelling, and
+        /// lists the chords of each degree.
+        /// </summary>
+        private void btnShowScale_Click(object sender, EventArgs e)
+        {
+            Scale oScale = CreateScale(cbScale.Text, OBVARENConvert.KeyString_ToEnum(cbScaleKey.Text));
+            Guitar oGuitar = pbGuitar.getGuitar();
+
+            oGuitar.setNoteNames(ScaleType.Chromatic, KeyNames.C);
+            pbGuitar.ShowEnharmonic = false;
+            for (int s = 1; s <= Globals.NUMBER_OF_STRINGS; s++)
+            {
+                for (int f = 0; f < oGuitar.NumberOfFrets; f++)
+                {
+                    string strNoteName = oGuitar.GetNoteName(s, f);
+                    bool bNoteOn = false;
+                    foreach (string strScaleNote in oScale.ScaleNotes)
+                    {
+                        if (Utility.NoteNamesAreEquivalent(strNoteName, strScaleNote))
+                        {
+                            strNoteName = strScaleNote;
+                            bNoteOn = true;
+                        }
+                    }
+                    pbGuitar.setNote(s, f, strNoteName, Color.White, Color.Black, bNoteOn, Globals.NoteBackType.Circle);
+                }
+            }
+
+            lbScaleChords.Items.Clear();
+            for (int i = 0; i < oScale.Intervals.Length; i++)
+            {
+                List<string> lstChordTypes = new List<string>();
+                foreach (ChordTypes eChordType in oScale.DiatonicCords[oScale.Intervals[i]])
+                {
+                    lstChordTypes.Add(OBVARENConvert.ChordTypeEnumToLongString(eChordType));
+                }
+                lbScaleChords.Items.Add(oScale.ScaleNotes[i] + ": " + string.Join(", ", lstChordTypes.ToArray()));
+            }
         }
 
         private void btnAllNotesOn_Click(object sender, EventArgs e)
@@ -273,6 +335,10 @@ namespace GtrChordFinder
             this.btnAllNotesOn = new System.Windows.Forms.Button();
             this.btnAllNotesOff = new System.Windows.Forms.Button();
             this.btnNameChord = new System.Windows.Forms.Button();
+            this.cbScaleKey = new System.Windows.Forms.ComboBox();
+            this.cbScale = new System.Windows.Forms.ComboBox();
+            this.btnShowScale = new System.Windows.Forms.Button();
+            this.lbScaleChords = new System.Windows.Forms.ListBox();
             this.lblKeys = new System.Windows.Forms.Label();
             this.lbKeys = new System.Windows.Forms.ListBox();
             this.lblChordTypes = new System.Windows.Forms.Label();
@@ -333,6 +399,43 @@ namespace GtrChordFinder
             this.btnNameChord.TabIndex = 11;
             this.btnNameChord.Text = "Name Chord";
             this.btnNameChord.Click += new System.EventHandler(this.btnNameChord_Click);
+
+            // 
+            // cbScaleKey
+            // 
+            this.cbScaleKey.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbScaleKey.Location = new System.Drawing.Point(360, 191);
+            this.cbScaleKey.Name = "cbScaleKey";
+            this.cbScaleKey.Size = new System.Drawing.Size(60, 21);
+            this.cbScaleKey.TabIndex = 12;
+
+            // 
+            // cbScale
+            // 
+            this.cbScale.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbScale.Location = new System.Drawing.Point(430, 191);
+            this.cbScale.Name = "cbScale";
+            this.cbScale.Size = new System.Drawing.Size(130, 21);
+            this.cbScale.TabIndex = 13;
+
+            // 
+            // btnShowScale
+            // 
+            this.btnShowScale.Location = new System.Drawing.Point(570, 190);
+            this.btnShowScale.Name = "btnShowScale";
+            this.btnShowScale.Size = new System.Drawing.Size(100, 23);
+            this.btnShowScale.TabIndex = 14;
+            this.btnShowScale.Text = "Show Scale";
+            this.btnShowScale.Click += new System.EventHandler(this.btnShowScale_Click);
+
+            // 
+            // lbScaleChords
+            // 
+            this.lbScaleChords.HorizontalScrollbar = true;
+            this.lbScaleChords.Location = new System.Drawing.Point(620, 225);
+            this.lbScaleChords.Name = "lbScaleChords";
+            this.lbScaleChords.Size = new System.Drawing.Size(370, 230);
+            this.lbScaleChords.TabIndex = 15;
 
             // 
             // lblKeys
@@ -532,6 +635,10 @@ namespace GtrChordFinder
             this.Controls.Add(this.lblChordTypes);
             this.Controls.Add(this.lbKeys);
             this.Controls.Add(this.lblKeys);
+            this.Controls.Add(this.lbScaleChords);
+            this.Controls.Add(this.btnShowScale);
+            this.Controls.Add(this.cbScale);
+            this.Controls.Add(this.cbScaleKey);
             this.Controls.Add(this.btnNameChord);
             this.Controls.Add(this.btnAllNotesOff);
             this.Controls.Add(this.btnAllNotesOn);
@@ -550,6 +657,10 @@ namespace GtrChordFinder
         private Button                  btnAllNotesOn;
         private Button                  btnAllNotesOff;
         private Button                  btnNameChord;
+        private ComboBox                cbScaleKey;
+        private ComboBox                cbScale;
+        private Button                  btnShowScale;
+        private ListBox                 lbScaleChords;
         private Label                   lblKeys;
         private ListBox                 lbKeys;
         private Label                   lblChordTypes;

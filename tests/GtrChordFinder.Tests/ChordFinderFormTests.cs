@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using GtrChordFinder.Scales;
 using LorveTix.MusicUtils;
 using LorveTix.MusicUtils.Defs;
 using Xunit;
@@ -174,6 +175,36 @@ namespace GtrChordFinder.Tests
             Assert.Equal("dim", oRow["ChordType"]);
             Assert.True(Convert.ToBoolean(oRow["IsUserDefined"]));
             Assert.Equal(ChordTypes.Diminished, ShownChords().Single().GuitarChord.eChordType);
+        }
+    
+        [Fact]
+        public void ShowScaleLightsTheScaleNotesAndListsTheirChords()
+        {
+            Get<ComboBox>("cbScaleKey").SelectedItem = "A";
+            Get<ComboBox>("cbScale").SelectedItem = "Natural Minor";
+            Get<Button>("btnShowScale").PerformClick();
+
+            Guitar oNeck = Get<GuitarPicBox>("pbGuitar").getGuitar();
+            Guitar oChromatic = new Guitar();
+            for (int s = 1; s <= 6; s++)
+            {
+                for (int f = 0; f < oNeck.NumberOfFrets; f++)
+                {
+                    Assert.Equal("ABCDEFG".Contains(oChromatic.GetNoteName(s, f)), oNeck.GetNoteIsOn(s, f));
+                }
+            }
+            Assert.True(oNeck.GetNoteIsOn(1, 1));
+            Assert.False(oNeck.GetNoteIsOn(1, 2));
+            Assert.Contains(Get<ListBox>("lbScaleChords").Items.Cast<string>(), strItem => strItem.StartsWith("C: Major, "));
+        }
+
+        [Fact]
+        public void BluesPairsTheFlatSeventhWithTheMinorSeventhDegree()
+        {
+            BluesScale oBlues = new BluesScale(KeyNames.C);
+            int nDegree = Array.IndexOf(oBlues.Intervals, Interval.m7);
+            Assert.Equal("Bb", oBlues.ScaleNotes[nDegree]);
+            Assert.True(oBlues.DiatonicCords.ContainsKey(Interval.m7));
         }
     }
 }
