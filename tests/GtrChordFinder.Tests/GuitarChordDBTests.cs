@@ -51,6 +51,9 @@ namespace GtrChordFinder.Tests
             Assert.Equal(2, arrChords.Count(oChord => oChord.IsMovable));
             Assert.Equal(new[] { -1, 0, 2, 2, 1, 0 }, arrChords.Single(oChord => !oChord.IsMovable).FretPos);
             Assert.All(arrChords, oChord => Assert.Equal(ChordTypes.Minor, oChord.eChordType));
+
+            // the enum name "Major" matches the stored "major" without regard to case, as in Jet
+            Assert.Equal(7, _guitarChordDB.Find(ChordTypes.Major, Color.Blue).Count);
         }
 
         [Fact]
