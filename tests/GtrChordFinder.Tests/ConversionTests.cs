@@ -14,6 +14,7 @@ namespace GtrChordFinder.Tests
             Assert.Equal("Db", OBVARENConvert.CommonEquivalent("C#"));
             Assert.Equal("D", OBVARENConvert.EnharmonicSharpToFlat("C##"));
             Assert.True(Utility.NoteNamesAreEquivalent("Bbb", "A"));
+            Assert.True(Utility.NoteNamesAreEquivalent("Cb", "B"));
 
             Assert.Equal("Key of C", OBVARENConvert.KeyName_ToLongName(KeyNames.C));
             Assert.Equal("Key of F", OBVARENConvert.KeyName_ToLongName(KeyNames.F));

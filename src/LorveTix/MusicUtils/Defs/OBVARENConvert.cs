@@ -1526,7 +1526,7 @@ namespace LorveTix.MusicUtils.Defs
 
         /// <summary>
         /// Single sharps become flats ("A#" to "Bb"), and "B#" and "E#" become the naturals C and
-        /// F. Flats are returned as they are.
+        /// F. "Cb" and "Fb" become the naturals B and E, and other flats are returned as they are.
         /// </summary>
         public static string CommonEquivalent(string strNoteName)
         {
@@ -1544,10 +1544,10 @@ namespace LorveTix.MusicUtils.Defs
                 case "G#": strRtn = ("Ab");		break;
                 case "Ab": strRtn = ("Ab");     break;
                 case "Bb": strRtn = ("Bb");     break;
-                case "Cb": strRtn = ("Cb");     break;
+                case "Cb": strRtn = ("B");      break;
                 case "Db": strRtn = ("Db");     break;
                 case "Eb": strRtn = ("Eb");     break;
-                case "Fb": strRtn = ("Fb");     break;
+                case "Fb": strRtn = ("E");      break;
                 case "Gb": strRtn = ("Gb");     break;
                 default: break;
             }
