@@ -20,6 +20,8 @@ namespace GtrChordFinder
         private int _nChordTypeStartX = 200;
         private int _nChordSpellingStartX = 450;
         private int _nChordNotesStartX = 550;
+        // One bold font serves the root labels of every rebuild.
+        private Font _fontRoot = new Font("Microsoft Sans Serif", (float)10, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
         
         public ChordSubstitutionForm()
         {
@@ -72,6 +74,11 @@ namespace GtrChordFinder
             // Clearing the rows keeps the paint handler from drawing entries left from the
             // previous selection.
             _substituteChordNotes.Clear();
+            // Disposing a row's label or button also removes it from the panel.
+            for (int i = pnlChordSubstitutes.Controls.Count - 1; i >= 0; i--)
+            {
+                pnlChordSubstitutes.Controls[i].Dispose();
+            }
             pnlChordSubstitutes.Controls.Clear();
 
             string[] arrRootNoteNames;
@@ -84,7 +91,6 @@ namespace GtrChordFinder
             int y = 10;
             int yOffset = 0;
             int nLineHeight = 30;
-            Font fontRoot = new Font("Microsoft Sans Serif", (float)10, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
             int nCount = 0;
             string strPrevRoot = "";
 
@@ -113,7 +119,7 @@ namespace GtrChordFinder
                             // put root note label
                             Label lblRoot = new Label();
                             lblRoot.Text = strRoot;
-                            lblRoot.Font = fontRoot;
+                            lblRoot.Font = _fontRoot;
                             // Child positions are panel coordinates. Subtracting the panel's Left
                             // lines them up with the header labels on the form, e.g. 200 - 20 =
                             // 180.
@@ -155,6 +161,9 @@ namespace GtrChordFinder
                     }
                 }
             }
+            // The paint handler draws the spellings and notes over the whole panel, so all of it is
+            // cleared and painted again, not only where rows were removed or added.
+            pnlChordSubstitutes.Invalidate();
         }
 
         /// <summary>
@@ -236,43 +245,49 @@ namespace GtrChordFinder
             SolidBrush brushEqual = new SolidBrush(Color.Red);
             StringFormat sf = new StringFormat();
 
-            for (int i = 0; i < _substituteChordNotes.Count; i++)
+            try
             {
-                // The stored Y is the row's position without scrolling. Subtracting the scroll
-                // value keeps the text beside its button when the panel scrolls.
-                g.DrawString(_substituteChordNotes[i].Spelling, fontSpell, brush, (float)_substituteChordNotes[i].SpellingX, (float)_substituteChordNotes[i].SpellingY - pnlChordSubstitutes.VerticalScroll.Value, sf);
-
-                // determine if notes are the same
-                int x = 0;
-                // bNotesEqual and NoteNamesArray both come from the same note array, so their
-                // lengths match.
-                for (int j = 0; j < _substituteChordNotes[i].bNotesEqual.Length; j++)
+                for (int i = 0; i < _substituteChordNotes.Count; i++)
                 {
-                    string strNote = _substituteChordNotes[i].NoteNamesArray[j];
-                    if (_substituteChordNotes[i].bNotesEqual[j])
+                    // The stored Y is the row's position without scrolling. Subtracting the scroll
+                    // value keeps the text beside its button when the panel scrolls.
+                    g.DrawString(_substituteChordNotes[i].Spelling, fontSpell, brush, (float)_substituteChordNotes[i].SpellingX, (float)_substituteChordNotes[i].SpellingY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+
+                    // determine if notes are the same
+                    int x = 0;
+                    // bNotesEqual and NoteNamesArray both come from the same note array, so their
+                    // lengths match.
+                    for (int j = 0; j < _substituteChordNotes[i].bNotesEqual.Length; j++)
                     {
-                        g.DrawString(strNote, fontSpell, brushEqual, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                        string strNote = _substituteChordNotes[i].NoteNamesArray[j];
+                        if (_substituteChordNotes[i].bNotesEqual[j])
+                        {
+                            g.DrawString(strNote, fontSpell, brushEqual, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                        }
+                        else
+                        {
+                            g.DrawString(strNote, fontSpell, brush, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                        }
+                        // Each note and each separator take 20 pixels, so note j sits at NotesX +
+                        // 40*j. The third note is at NotesX + 80.
+                        x += 20;
+                        // No dash after the last note.
+                        if (j < _substituteChordNotes[i].bNotesEqual.Length - 1)
+                        {
+                            g.DrawString("-", fontSpell, brush, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                        }
+                        x += 20;
                     }
-                    else
-                    {
-                        g.DrawString(strNote, fontSpell, brush, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
-                    }
-                    // Each note and each separator take 20 pixels, so note j sits at NotesX +
-                    // 40*j. The third note is at NotesX + 80.
-                    x += 20;
-                    // No dash after the last note.
-                    if (j < _substituteChordNotes[i].bNotesEqual.Length - 1)
-                    {
-                        g.DrawString("-", fontSpell, brush, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
-                    }
-                    x += 20;
                 }
             }
-
-            fontSpell.Dispose();
-            brush.Dispose();
-            brushEqual.Dispose();
-            g.Dispose();
+            finally
+            {
+                fontSpell.Dispose();
+                brush.Dispose();
+                brushEqual.Dispose();
+                sf.Dispose();
+                g.Dispose();
+            }
         }
 
         private void pnlChordSubstitutes_Scroll(object sender, ScrollEventArgs e)

@@ -49,7 +49,11 @@ namespace GtrChordFinder
         private void BuildTable()
         {
             // Every call starts from an empty panel, since the table is rebuilt on each key
-            // change.
+            // change. Disposing a label also removes it from the panel.
+            for (int i = pnlChords.Controls.Count - 1; i >= 0; i--)
+            {
+                pnlChords.Controls[i].Dispose();
+            }
             pnlChords.Controls.Clear();
 
             string[] longChordTypes = OBVARENConvert.ChordTypeIntervalNames_ToLongStringArray();

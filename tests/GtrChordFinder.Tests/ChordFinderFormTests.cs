@@ -196,6 +196,13 @@ namespace GtrChordFinder.Tests
             Assert.True(oNeck.GetNoteIsOn(1, 1));
             Assert.False(oNeck.GetNoteIsOn(1, 2));
             Assert.Contains(Get<ListBox>("lbScaleChords").Items.Cast<string>(), strItem => strItem.StartsWith("C: Major, "));
+
+            // a neck made longer names and turns on its new frets too
+            oChromatic.NumberOfFrets = 24;
+            oChromatic.setNoteNames(ScaleType.Chromatic, KeyNames.C);
+            oChromatic.AllNotesOn();
+            Assert.Equal("D", oChromatic.GetNoteName(1, 22));
+            Assert.True(oChromatic.GetNoteIsOn(6, 23));
         }
 
         [Fact]

@@ -54,6 +54,9 @@ namespace GtrChordFinder.Tests
 
             // the enum name "Major" matches the stored "major" without regard to case, as in Jet
             Assert.Equal(7, _guitarChordDB.Find(ChordTypes.Major, Color.Blue).Count);
+
+            // the search by type and root string keeps the major shapes with the root on string 5
+            Assert.Equal(3, _guitarChordDB.Find(ChordTypes.Major, KeyNames.C, 5, 0, Globals.NUMBER_OF_FRETS).Rows.Count);
         }
 
         [Fact]

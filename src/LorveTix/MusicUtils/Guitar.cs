@@ -15,8 +15,8 @@ namespace LorveTix.MusicUtils
         private const int nDistanceBetweenStrings = 24;
 
         /// <summary>
-        /// Only the constructor reads these to size the neck array, so changing them later leaves
-        /// the array at its original size while the loops in setNoteNames use the new counts.
+        /// The neck array is sized from these; setting either one makes a new, empty neck array of
+        /// the new size, for setNoteNames to name.
         /// </summary>
         private int _nNoStrings = 6;
         private int _nNoFrets = 20;
@@ -41,7 +41,7 @@ namespace LorveTix.MusicUtils
 
         public void setScaleType(Defs.ScaleType eScaleType)
         {
-            _eScaleType = Defs.ScaleType.Chromatic;
+            _eScaleType = eScaleType;
 
         }
 
@@ -53,13 +53,13 @@ namespace LorveTix.MusicUtils
         public int NumberOfStrings
         {
             get { return _nNoStrings; }
-            set { _nNoStrings = value; }
+            set { _nNoStrings = value; _neckInfo = new NECK_INFO[_nNoStrings, _nNoFrets]; }
         }
 
         public int NumberOfFrets
         {
             get { return _nNoFrets; }
-            set { _nNoFrets = value; }
+            set { _nNoFrets = value; _neckInfo = new NECK_INFO[_nNoStrings, _nNoFrets]; }
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace LorveTix.MusicUtils
 
         /// <summary>
         /// Every accessor below takes a 1-based string number, so string 0 or 7 and any fret
-        /// outside 0 to 19 throw IndexOutOfRangeException.
+        /// outside 0 to NumberOfFrets - 1 throw IndexOutOfRangeException.
         /// </summary>
         public void NoteOn(int nString, int nFret)
         {

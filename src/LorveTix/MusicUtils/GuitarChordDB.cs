@@ -106,11 +106,11 @@ namespace LorveTix.MusicUtils
 
         public DataTable Find(ChordTypes eType, KeyNames eNote, int nRootString, int nStartFret, int nEndFret)
         {
-            StringBuilder sbWhereClause;
+            StringBuilder sbWhereClause = new StringBuilder();
             ArrayList alClauseParts = new ArrayList();
 
-            // The chord type is required
-            alClauseParts.Add("ChordType=" + eType.ToString());
+            // The chord type is required; its enum name is the only parameter
+            alClauseParts.Add("ChordType = ?");
 
             // Zero or a negative value means no root-string filter. Only 1 to 6 are accepted, and
             // any other positive value throws.
@@ -120,23 +120,23 @@ namespace LorveTix.MusicUtils
                 switch (nRootString)
                 {
                     case 1:
-                        alClauseParts.Add("Interval1 = R");
+                        alClauseParts.Add("Interval1 = '1'");
                         break;
                     case 2:
-                        alClauseParts.Add("Interval2 = R");
+                        alClauseParts.Add("Interval2 = '1'");
                         break;
                     case 3:
-                        alClauseParts.Add("Interval3 = R");
+                        alClauseParts.Add("Interval3 = '1'");
                         break;
 
                     case 4:
-                        alClauseParts.Add("Interval4 = R");
+                        alClauseParts.Add("Interval4 = '1'");
                         break;
                     case 5:
-                        alClauseParts.Add("Interval5 = R");
+                        alClauseParts.Add("Interval5 = '1'");
                         break;
                     case 6:
-                        alClauseParts.Add("Interval6 = R");
+                        alClauseParts.Add("Interval6 = '1'");
                         break;
                     default:
                         {
@@ -153,12 +153,12 @@ namespace LorveTix.MusicUtils
 
                 for (int i = 0; i < alClauseParts.Count; i++)
                 {
-                    if (i > 0) { sbWhereClause.Append("AND "); }
+                    if (i > 0) { sbWhereClause.Append(" AND "); }
                     sbWhereClause.Append((string)alClauseParts[i]);
                 }
             }
 
-            return (getDataTable("SELECT * FROM GuitarChordDefs02 +sbWhereClause ORDER BY ChordType ASC"));
+            return (getDataTable("SELECT * FROM GuitarChordDefs02 " + sbWhereClause + " ORDER BY ChordType ASC", eType.ToString()));
 
         }
 

@@ -78,12 +78,14 @@ namespace LorveTix.MusicUtils
         {
             Graphics g = Graphics.FromHwnd(this.Handle);
             base.OnMouseEnter(e);
+            g.Dispose();
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
             Graphics g = Graphics.FromHwnd(this.Handle);
             base.OnMouseLeave(e);
+            g.Dispose();
         }
 
         /// <summary>

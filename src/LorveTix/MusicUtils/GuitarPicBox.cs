@@ -259,6 +259,11 @@ namespace LorveTix.MusicUtils
                 Guitar.NECK_INFO[,] neckInfo = _guitar.getNeckInfo();
 
                 Pen penBorderColor = new Pen(Color.Brown, 1);
+                // One font of each size and two brushes serve every note, which sets their colours.
+                Font fntNote = new Font("Arial", nNoteFontSize);
+                Font fntSmaller = new Font("Arial", nSmallerFontSize);
+                SolidBrush brshBack = new SolidBrush(Color.White);
+                SolidBrush brshNote = new SolidBrush(Color.Black);
 
                 for (int s = 0; s < _nNoStrings; s++)
                 {
@@ -267,10 +272,12 @@ namespace LorveTix.MusicUtils
 
                         if (neckInfo[s, f].bNoteIsOn == true)
                         {
+                            brshBack.Color = neckInfo[s, f].clrNoteBackColor;
+                            brshNote.Color = neckInfo[s, f].clrNoteColor;
 
                             if (neckInfo[s, f].eNoteBackType == Defs.Globals.NoteBackType.Circle)
                             {
-                                pe.Graphics.FillEllipse(new SolidBrush(neckInfo[s, f].clrNoteBackColor),
+                                pe.Graphics.FillEllipse(brshBack,
                                     neckInfo[s, f].x, neckInfo[s, f].y, nCircleWidth, nCircleHeight);
 
                                 pe.Graphics.DrawEllipse(penBorderColor,
@@ -278,7 +285,7 @@ namespace LorveTix.MusicUtils
                             }
                             else
                             {
-                                pe.Graphics.FillRectangle(new SolidBrush(neckInfo[s, f].clrNoteBackColor),
+                                pe.Graphics.FillRectangle(brshBack,
                                     neckInfo[s, f].x, neckInfo[s, f].y, nCircleWidth, nCircleHeight);
 
                                 pe.Graphics.DrawRectangle(penBorderColor,
@@ -302,50 +309,57 @@ namespace LorveTix.MusicUtils
                                  if (neckInfo[s, f].nNoteName == "C#" || neckInfo[s, f].nNoteName == "Db")
                                  {
                                      pe.Graphics.DrawString("C#\nDb",
-                                         new Font("Arial", nSmallerFontSize),
-                                         new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                         fntSmaller,
+                                         brshNote, rc, strFormat);
                                  }
                                  else if (neckInfo[s, f].nNoteName == "G#" || neckInfo[s, f].nNoteName == "Ab")
                                  {
                                      pe.Graphics.DrawString("G#\nAb",
-                                         new Font("Arial", nSmallerFontSize),
-                                         new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                         fntSmaller,
+                                         brshNote, rc, strFormat);
                                  }
                                  else if (neckInfo[s, f].nNoteName == "D#" || neckInfo[s, f].nNoteName == "Eb")
                                  {
                                      pe.Graphics.DrawString("D#\nEb",
-                                         new Font("Arial", nSmallerFontSize),
-                                         new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                         fntSmaller,
+                                         brshNote, rc, strFormat);
                                  }
                                  else if (neckInfo[s, f].nNoteName == "A#" || neckInfo[s, f].nNoteName == "Bb")
                                  {
                                      pe.Graphics.DrawString("A#\nBb",
-                                         new Font("Arial", nSmallerFontSize),
-                                         new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                         fntSmaller,
+                                         brshNote, rc, strFormat);
                                  }
                                  else if (neckInfo[s, f].nNoteName == "F#" || neckInfo[s, f].nNoteName == "Gb")
                                  {
                                      pe.Graphics.DrawString("F#\nGb",
-                                         new Font("Arial", nSmallerFontSize),
-                                         new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                         fntSmaller,
+                                         brshNote, rc, strFormat);
                                  }
                                  else
                                  { 
                                      pe.Graphics.DrawString(neckInfo[s, f].nNoteName,
-                                         new Font("Arial", nNoteFontSize),
-                                         new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                         fntNote,
+                                         brshNote, rc, strFormat);
                                  }
                              }
                              else
                              { 
                                  pe.Graphics.DrawString(neckInfo[s, f].nNoteName,
-                                     new Font("Arial", nNoteFontSize),
-                                     new SolidBrush(neckInfo[s, f].clrNoteColor), rc, strFormat);
+                                     fntNote,
+                                     brshNote, rc, strFormat);
                              }
+                             strFormat.Dispose();
                         }
 
                     }
                 }
+
+                penBorderColor.Dispose();
+                fntNote.Dispose();
+                fntSmaller.Dispose();
+                brshBack.Dispose();
+                brshNote.Dispose();
             }
             catch (Exception err)
             {

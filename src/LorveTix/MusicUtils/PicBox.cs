@@ -47,7 +47,9 @@ namespace LorveTix.MusicUtils
 			Graphics		grfx			= pe.Graphics;
 			Graphics		g				= grfx;
 
-			g.DrawString("D#Eb", new Font("Arial", 20), new SolidBrush(Color.Black), 10, 10);
+			using (Font fntTitle = new Font("Arial", 20))
+			using (SolidBrush brshTitle = new SolidBrush(Color.Black))
+				g.DrawString("D#Eb", fntTitle, brshTitle, 10, 10);
 
 			int				nStartX			= 1;
 			int				nStartY			= 18;
@@ -121,7 +123,8 @@ namespace LorveTix.MusicUtils
 			{
 				for (int j = 0; j < 20; j++)
 				{
-					g.FillEllipse(new SolidBrush(_neckInfo[stringIdx, j].clrNoteBackColor), _neckInfo[stringIdx, j].x, _neckInfo[stringIdx, j].y, 23, 23);
+					using (SolidBrush brshBack = new SolidBrush(_neckInfo[stringIdx, j].clrNoteBackColor))
+						g.FillEllipse(brshBack, _neckInfo[stringIdx, j].x, _neckInfo[stringIdx, j].y, 23, 23);
 
 					float		xFretCenter			= _neckInfo[stringIdx, j].x;
 					// The 4-pixel drop and the 14-pixel-high box place the 8-point text inside the
@@ -135,7 +138,10 @@ namespace LorveTix.MusicUtils
 
 					drawFormat.Alignment			= StringAlignment.Center;
 
-					g.DrawString(_neckInfo[stringIdx, j].nNoteName, new Font("Arial", 8), new SolidBrush(_neckInfo[stringIdx, j].clrNoteColor), nameRec, drawFormat);
+					using (Font fntNote = new Font("Arial", 8))
+					using (SolidBrush brshNote = new SolidBrush(_neckInfo[stringIdx, j].clrNoteColor))
+						g.DrawString(_neckInfo[stringIdx, j].nNoteName, fntNote, brshNote, nameRec, drawFormat);
+					drawFormat.Dispose();
 				}
 			}
 

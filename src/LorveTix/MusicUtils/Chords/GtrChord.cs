@@ -100,8 +100,12 @@ namespace LorveTix.MusicUtils.Chords
 			}
 			string strRootChar = strFp;
 
-			// The graphics object is released before the bitmap is returned; the caller owns the
-			// bitmap.
+			// The graphics object, brushes and font are released before the bitmap is returned; the
+			// caller owns the bitmap.
+			bb.Dispose();
+			bw.Dispose();
+			bbe.Dispose();
+			ft.Dispose();
 			graphics1.Dispose();
 			return bitmap1;
 		}

@@ -236,7 +236,7 @@ namespace LorveTix.MusicUtils.Chords
 
                 if (_bIsUserDefined)
                 {
-                    bBlack = new SolidBrush(_clrUserDefinedColor);
+                    bBlack.Color = _clrUserDefinedColor;
                 }
 
                 // The dot and the finger number use opposite colours so the number stays readable
@@ -358,8 +358,8 @@ namespace LorveTix.MusicUtils.Chords
                 // see which note is different
                 int nPos1 = -1;
 
-                // nPos1 is the lowest-index string, which is the highest string, that sounds the
-                // key note.
+                // nPos1 is the lowest-index string, which is the lowest-pitched string (index 0 is
+                // string 6), that sounds the key note.
                 for (int i = 0; i < _strNoteNames.Length; i++)
                 {
                     if (_strNoteNames[i] == strCompareNote)
@@ -399,6 +399,14 @@ namespace LorveTix.MusicUtils.Chords
                 RectangleF tRect = new RectangleF(x, y, Globals.nChordWidth + Globals.nChordWidthPad, Globals.nChordHeightPad / 2);
 
                 g.DrawString(strTxt, tFont, bBlack, tRect, tFormat);
+
+                // Pens.Black is shared and not disposed; the pen made for a user-defined chord is.
+                if (_bIsUserDefined) gpen.Dispose();
+                tFont.Dispose();
+                bBlack.Dispose();
+                bWhite.Dispose();
+                bBeige.Dispose();
+                tFormat.Dispose();
        
 
 

@@ -205,6 +205,9 @@ namespace LorveTix.MusicUtils.Defs
                 case "1":
                     nRtn = 0;
                     break;
+                case "b2":
+                    nRtn = 1;
+                    break;
                 case "2":
                     nRtn = 2;
                     break;
@@ -216,6 +219,9 @@ namespace LorveTix.MusicUtils.Defs
                     break;
                 case "4":
                     nRtn = 6;
+                    break;
+                case "#4":
+                    nRtn = 7;
                     break;
                 case "b5":
                     nRtn = 8;
@@ -255,6 +261,9 @@ namespace LorveTix.MusicUtils.Defs
                     break;
                 case "#11":
                     nRtn = 22;
+                    break;
+                case "b13":
+                    nRtn = 23;
                     break;
                 case "13":
                     nRtn = 24;
@@ -533,12 +542,13 @@ namespace LorveTix.MusicUtils.Defs
                     case "maj13":
                     case "maj13(no9)":
 					case "minor"			    :
-					case	"mAdd9"				:
+					case	"minAdd9"			:
 					case	"min11"				:
                     case	"min11(no9)"		:
 					case	"min9"				:
 					case	"min7"				:
 					case	"min7b5"			:
+					case	"min7#5"			:
                         case	"min6"				:
                         case	"min6Add9"			:
                         case	"minMaj7"			:
@@ -747,8 +757,8 @@ namespace LorveTix.MusicUtils.Defs
             }
             catch
             {
-                // This fallback is what lets short names that bChordIsValidShortName does not list
-                // still resolve, such as "minAdd9" and "min7#5".
+                // This fallback lets a name that is neither a long name nor a short name listed in
+                // bChordIsValidShortName still be tried as a short name.
                 strTemp = strChordType;
                 // As a fall back, lets try looking for it as a short name...
             }
