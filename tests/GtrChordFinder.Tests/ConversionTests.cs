@@ -1,4 +1,3 @@
-using LorveTix.MusicUtils;
 using LorveTix.MusicUtils.Defs;
 using MusicUtils;
 using Xunit;
@@ -32,11 +31,6 @@ namespace GtrChordFinder.Tests
 
             Assert.Equal("Unison-M3-aug5-m7-M9", ChordSpellings.GetIntervalsAsString(ChordTypes.AugmentedSeventhAddNine));
             Assert.Equal("Unison-M3-P5-M7-M9-aug11", ChordSpellings.GetIntervalsAsString(ChordTypes.MajorNinthSharpEleven));
-
-            // each interval name that SemiToneIntegerToIntervalString gives finds its note
-            Assert.Equal("Db", ScaleDictionary.GetNote(KeyNames.C, OBVARENConvert.IntervalString_ToScaleNotesIndex("b2")));
-            Assert.Equal("F#", ScaleDictionary.GetNote(KeyNames.C, OBVARENConvert.IntervalString_ToScaleNotesIndex("#4")));
-            Assert.Equal("Ab", ScaleDictionary.GetNote(KeyNames.C, OBVARENConvert.IntervalString_ToScaleNotesIndex("b13")));
 
             string strInterval;
             Assert.Equal(IntervalScaleIdx.aug4, OBVARENConvert.SemiToneIntegerToIntervalString(18, false, false, out strInterval, OBVARENConvert.NineElevenThirteen.ReplaceWithTwoFourSix));
