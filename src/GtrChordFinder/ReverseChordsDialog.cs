@@ -43,7 +43,7 @@ namespace GtrChordFinder
         bool                                _printChordsRequestedNotInDatabase = false;
 
         IContainer components;
-        private Button button1;
+        private Button btnClose;
         TextBox tbMessage;
         private Button btnAddChords;
 
@@ -515,7 +515,7 @@ namespace GtrChordFinder
         /// <summary>
         /// The Close button clears the flag so it can close even after a rejected Add.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             _printChordsRequestedNotInDatabase = false;
         }
@@ -539,22 +539,22 @@ namespace GtrChordFinder
         /// </summary>
         private void InitializeComponent()
         {
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.tbMessage = new System.Windows.Forms.TextBox();
             this.btnAddChords = new System.Windows.Forms.Button();
             this.SuspendLayout();
 
             // 
-            // button1
+            // btnClose
             // 
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.button1.Location = new System.Drawing.Point(835, 515);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Close";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnClose.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnClose.Location = new System.Drawing.Point(835, 515);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(75, 23);
+            this.btnClose.TabIndex = 0;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 
             // tbMessage
             // 
@@ -584,7 +584,7 @@ namespace GtrChordFinder
             this.ClientSize = new System.Drawing.Size(922, 550);
             this.Controls.Add(this.btnAddChords);
             this.Controls.Add(this.tbMessage);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnClose);
             this.Name = "ReverseChordsDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -137,7 +137,7 @@ namespace GtrChordFinder.Tests
             {
                 lstReverseChords = dlg.ReverseChordsList;
                 arrRow = RowTexts(tlp, 0);
-                ((Button)dlg.Controls.Find("button1", false)[0]).PerformClick();
+                ((Button)dlg.Controls.Find("btnClose", false)[0]).PerformClick();
             });
 
             ReverseChord oRootOn5 = lstReverseChords.Single(rc => rc._rootStringNum == 5);
@@ -155,7 +155,7 @@ namespace GtrChordFinder.Tests
             NameChord(new[] { 0, 0, 1, 2, 2, 0 }, (dlg, tlp) =>
             {
                 arrRow = RowTexts(tlp, 0);
-                ((Button)dlg.Controls.Find("button1", false)[0]).PerformClick();
+                ((Button)dlg.Controls.Find("btnClose", false)[0]).PerformClick();
             });
 
             Assert.Equal("1-3-5", arrRow[2]);
