@@ -88,7 +88,7 @@ namespace GtrChordFinder
             for (int i = 0; i < oScale.Intervals.Length; i++)
             {
                 List<string> lstChordTypes = new List<string>();
-                foreach (ChordTypes eChordType in oScale.DiatonicCords[oScale.Intervals[i]])
+                foreach (ChordTypes eChordType in oScale.DiatonicChords[oScale.Intervals[i]])
                 {
                     lstChordTypes.Add(OBVARENConvert.ChordTypeEnumToLongString(eChordType));
                 }

@@ -211,7 +211,7 @@ namespace GtrChordFinder.Tests
             BluesScale oBlues = new BluesScale(KeyNames.C);
             int nDegree = Array.IndexOf(oBlues.Intervals, Interval.m7);
             Assert.Equal("Bb", oBlues.ScaleNotes[nDegree]);
-            Assert.True(oBlues.DiatonicCords.ContainsKey(Interval.m7));
+            Assert.True(oBlues.DiatonicChords.ContainsKey(Interval.m7));
         }
     }
 }

@@ -22,7 +22,7 @@ namespace GtrChordFinder.Scales
         /// <summary>
         /// Returns the live dictionary, so a caller's changes are seen by the scale.
         /// </summary>
-        public Dictionary<Interval, List<ChordTypes>> DiatonicCords
+        public Dictionary<Interval, List<ChordTypes>> DiatonicChords
         {
             get { return _diatonicChords; }
         }
