@@ -53,7 +53,7 @@ namespace LorveTix.MusicUtils
         {
             string strShortChordType = OBVARENConvert.ChordTypeLongNames_ToShortName(strChordType);
             ArrayList alRet = new ArrayList();
-            DataTable dtChackDefs = getDataTable("SELECT * FROM GuitarChordDefs02 Where ChordType = ? ORDER BY ChordType ASC", strShortChordType);
+            DataTable dtChordDefs = getDataTable("SELECT * FROM GuitarChordDefs02 Where ChordType = ? ORDER BY ChordType ASC", strShortChordType);
             ChordTypes eChordType = OBVARENConvert.ChordTypeLongNameString_ToEnum(strChordType);
             KeyNames eKey;
 
@@ -73,9 +73,9 @@ namespace LorveTix.MusicUtils
             // Moveable shapes are kept for every key. A fixed shape is kept only when its stored
             // Key text equals strKey exactly (ordinal, case-sensitive comparison) or when strKey
             // is "All".
-            for (int i = 0; i < dtChackDefs.Rows.Count; i++)
+            for (int i = 0; i < dtChordDefs.Rows.Count; i++)
             {
-                DataRow oRow = dtChackDefs.Rows[i];
+                DataRow oRow = dtChordDefs.Rows[i];
                 if (Convert.ToBoolean(oRow["Moveable"]) || strKey == "All" || oRow["Key"].ToString() == strKey)
                 {
 
@@ -171,12 +171,12 @@ namespace LorveTix.MusicUtils
 
             ArrayList oAL = new ArrayList();
 
-            DataTable dtChackDefs = getDataTable("SELECT * FROM GuitarChordDefs02 Where ChordType = '" + eType.ToString() + "' ORDER BY ChordType ASC");
+            DataTable dtChordDefs = getDataTable("SELECT * FROM GuitarChordDefs02 Where ChordType = '" + eType.ToString() + "' ORDER BY ChordType ASC");
 
-            for (int i = 0; i < dtChackDefs.Rows.Count; i++)
+            for (int i = 0; i < dtChordDefs.Rows.Count; i++)
             {
 
-                DataRow oRow = dtChackDefs.Rows[i];
+                DataRow oRow = dtChordDefs.Rows[i];
 
 
 
@@ -354,7 +354,7 @@ namespace LorveTix.MusicUtils
 
 
 
-            DataTable dtChackDefs = getDataTable("SELECT * FROM GuitarChordDefs02 " + sbWhereClause.ToString() + " ORDER BY ChordType ASC", alChordTypeValues.ToArray());
+            DataTable dtChordDefs = getDataTable("SELECT * FROM GuitarChordDefs02 " + sbWhereClause.ToString() + " ORDER BY ChordType ASC", alChordTypeValues.ToArray());
             #endregion
 
 
@@ -382,9 +382,9 @@ namespace LorveTix.MusicUtils
                 }
 
 
-                for (int i = 0; i < dtChackDefs.Rows.Count; i++)
+                for (int i = 0; i < dtChordDefs.Rows.Count; i++)
                 {
-                    DataRow oRow = dtChackDefs.Rows[i];
+                    DataRow oRow = dtChordDefs.Rows[i];
                     if (Convert.ToBoolean(oRow["Moveable"]) || strKey[k] == "All" || oRow["Key"].ToString() == strKey[k])
                     {
                         // Here the type comes from the row, because several types can be returned
@@ -429,9 +429,9 @@ namespace LorveTix.MusicUtils
         public DataTable FindDataTable(ChordTypes eType)
         {
 
-            DataTable dtChackDefs = getDataTable("SELECT * FROM GuitarChordDefs02 Where ChordType = '" + eType.ToString() + "' ORDER BY ChordType ASC");
+            DataTable dtChordDefs = getDataTable("SELECT * FROM GuitarChordDefs02 Where ChordType = '" + eType.ToString() + "' ORDER BY ChordType ASC");
           
-            return dtChackDefs;
+            return dtChordDefs;
 
 
         }
