@@ -78,7 +78,7 @@ namespace LorveTix.MusicUtils
             string[] strScaleNotes = ScaleDictionary.GetScaleNotes(_eKey, _eScaleType);
 
             
-            int nRegisterable = 0;
+            int nStartRegister = 0;
             int nOffsetIntoScaleToFindRegNoteName = 0;
 
             for (int s = 0; s < NumberOfStrings; s++)
@@ -104,32 +104,32 @@ namespace LorveTix.MusicUtils
                 // step 4, so the register goes from 5 to 6 at fret 8.
                 if (s == 0)
                 {
-                    nRegisterable = 5;
+                    nStartRegister = 5;
                     nOffsetIntoScaleToFindRegNoteName = 4;
                 }
                 else if (s == 1)
                 {
-                    nRegisterable = 4;
+                    nStartRegister = 4;
                     nOffsetIntoScaleToFindRegNoteName = 11;
                 }
                 else if (s == 2)
                 {
-                    nRegisterable = 4;
+                    nStartRegister = 4;
                     nOffsetIntoScaleToFindRegNoteName = 7;
                 }
                 else if (s == 3)
                 {
-                    nRegisterable = 4;
+                    nStartRegister = 4;
                     nOffsetIntoScaleToFindRegNoteName = 2;
                 }
                 else if (s == 4)
                 {
-                    nRegisterable = 3;
+                    nStartRegister = 3;
                     nOffsetIntoScaleToFindRegNoteName = 9;
                 }
                 else if (s == 5)
                 {
-                    nRegisterable = 3;
+                    nStartRegister = 3;
                     nOffsetIntoScaleToFindRegNoteName = 4;
                 }
 
@@ -155,7 +155,7 @@ namespace LorveTix.MusicUtils
                         if (f != 0) nCount++;
                     }
 
-                    _neckInfo[s, f].nRegister = nRegisterable + nCount;
+                    _neckInfo[s, f].nRegister = nStartRegister + nCount;
                     
                 }
 
