@@ -118,7 +118,7 @@ namespace LorveTix.MusicUtils.Chords
                 // The 99 sentinel lets the first played string always win; -1 strings are skipped,
                 // and on a tie the lower index is kept.
                 int nLowest = 99;					// set to 99
-                int nLowestFret = 0;
+                int nLowestString = 0;
                 string strLowestNoteName = "";
 
                 // find lowest string that is non zero 
@@ -127,7 +127,7 @@ namespace LorveTix.MusicUtils.Chords
                     // check for lowest note
                     if (_nFrets[i] != -1 && _nFrets[i] < nLowest)
                     {
-                        nLowestFret = i;
+                        nLowestString = i;
                         nLowest = _nFrets[i];
                         int nIndex = OBVARENConvert.IntervalString_ToScaleNotesIndex(_strIntervals[i]);
                         strLowestNoteName = ScaleDictionary.GetNote(_eKeyName, nIndex);
@@ -136,20 +136,20 @@ namespace LorveTix.MusicUtils.Chords
 
                 // This turns the array index back into a string number, 6 - i; for example, index
                 // 0 becomes string 6 and index 5 becomes string 1.
-                if (nLowestFret == 0)
-                    nLowestFret = 6;
-                else if (nLowestFret == 1)
-                    nLowestFret = 5;
-                else if (nLowestFret == 2)
-                    nLowestFret = 4;
-                else if (nLowestFret == 3)
-                    nLowestFret = 3;
-                else if (nLowestFret == 4)
-                    nLowestFret = 2;
-                else if (nLowestFret == 5)
-                    nLowestFret = 1;
+                if (nLowestString == 0)
+                    nLowestString = 6;
+                else if (nLowestString == 1)
+                    nLowestString = 5;
+                else if (nLowestString == 2)
+                    nLowestString = 4;
+                else if (nLowestString == 3)
+                    nLowestString = 3;
+                else if (nLowestString == 4)
+                    nLowestString = 2;
+                else if (nLowestString == 5)
+                    nLowestString = 1;
 
-                _nStartFret = GuitarNeckMap.StringAndNoteToFretPosition(nLowestFret, strLowestNoteName, false);
+                _nStartFret = GuitarNeckMap.StringAndNoteToFretPosition(nLowestString, strLowestNoteName, false);
                 // If all six strings are -1, no lowest note is found and the lookup gets an empty
                 // name; a -1 result throws here, from inside the constructor.
                 if (_nStartFret == -1)
