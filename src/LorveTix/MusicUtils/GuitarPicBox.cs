@@ -66,7 +66,7 @@ namespace LorveTix.MusicUtils
             DisableMouseClick = false;
             ShowEnharmonic = true;
 
-            int[] nDist2 = {2,46,65,60,58,58,55,53,51,49,49,45,43,42,40,38,36,34,32,30 };
+            int[] nDist = {2,46,65,60,58,58,55,53,51,49,49,45,43,42,40,38,36,34,32,30 };
 
             _guitar = new Guitar();
             Guitar.NECK_INFO[,] neckInfo = _guitar.getNeckInfo();
@@ -83,7 +83,7 @@ namespace LorveTix.MusicUtils
                     }
                     else
                     {
-                        neckInfo[s, f].x = neckInfo[s, f - 1].x + nDist2[f];
+                        neckInfo[s, f].x = neckInfo[s, f - 1].x + nDist[f];
                     }
 
                     neckInfo[s, f].y = nY_Start + (nDistanceBetweenStrings * s);

@@ -57,9 +57,9 @@ namespace LorveTix.MusicUtils
 
 			// Pixel gap before each fret; index 0 is unused because fret 0 sits at nStartX. Fret 2
 			// sits at 1 + 76 + 63 = 140.
-			int[]					nadx2 =	{0, 76,  63 ,60 ,58 ,54 ,49 ,48 ,46 ,43 ,43 ,38 ,36 ,35 ,31 ,31, 29, 28, 27, 26};							//Horz space btwn frets
+			int[]					nDist =	{0, 76,  63 ,60 ,58 ,54 ,49 ,48 ,46 ,43 ,43 ,38 ,36 ,35 ,31 ,31, 29, 28, 27, 26};							//Horz space btwn frets
 
-			// 20 frets per string; the loops below and nadx2 both assume this size.
+			// 20 frets per string; the loops below and nDist both assume this size.
 			_neckInfo = new NECK_INFO[strtStrngs.Length, 20];
 
 			//Set Positions
@@ -70,7 +70,7 @@ namespace LorveTix.MusicUtils
 					if (j == 0)
 						_neckInfo[stringIdx, j].x = nStartX;
 					else
-						_neckInfo[stringIdx, j].x = _neckInfo[stringIdx, j - 1].x + nadx2[j];
+						_neckInfo[stringIdx, j].x = _neckInfo[stringIdx, j - 1].x + nDist[j];
 
 					// Strings are 24 pixels apart, which leaves one pixel between the 23-pixel
 					// circles.
