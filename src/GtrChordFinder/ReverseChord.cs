@@ -153,17 +153,17 @@ namespace GtrChordFinder
         /// </summary>
         private bool DetermineIfChordIsMovable(int[] frets)
         {
-            bool _ChordIsMoveable = true;
+            bool bChordIsMoveable = true;
             for (int i = 0; i < frets.Length; i++)
             {
                 if (frets[i] == 0)
                 {
-                    _ChordIsMoveable = false;
+                    bChordIsMoveable = false;
                     break;
                 }
             }
 
-            return _ChordIsMoveable;
+            return bChordIsMoveable;
         }
 
         private void Set_enharmonicIntervalsAsClicked()
