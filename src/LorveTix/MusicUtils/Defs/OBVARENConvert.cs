@@ -1563,14 +1563,14 @@ namespace LorveTix.MusicUtils.Defs
             }
             return (strRtn);
         }
-        public static int StrinFretToRegister(int nString, int nFret)
+        public static int StringFretToRegister(int nString, int nFret)
         {
             return 0;
         }
         /// <summary>
         /// Maps a note number from 0 to 127 to a sharp-spelled name with octave number / 12 and
         /// pitch class number % 12. For example, 61 gives 5 * 12 + 1, which is "C#5". It is the
-        /// reverse of TuneNoteValue for sharp and natural names, and any other number throws.
+        /// reverse of NoteNameToValue for sharp and natural names, and any other number throws.
         /// </summary>
         public static String NoteValueToString(Int32 nNoteValue)
         {
@@ -1718,7 +1718,7 @@ namespace LorveTix.MusicUtils.Defs
         /// example, "C#4" gives 4 * 12 + 1 = 49 and "G10" gives 10 * 12 + 7 = 127. The result
         /// always fits in a byte because anything outside 0 to 127 throws.
         /// </summary>
-        public static byte TuneNoteValue(string noteName)
+        public static byte NoteNameToValue(string noteName)
         {
         if (noteName==null)
 	        throw new ArgumentNullException("noteName");
