@@ -182,7 +182,7 @@ namespace GtrChordFinder
 
                             // A chord counts as already in the dictionary when its IntervalString
                             // matches exactly.
-                            if (((GuitarChord)ChordsInDatabase[i]).IntervalString == guitarChord.IntervalString)
+                            if (currentChord.IntervalString == guitarChord.IntervalString)
                             {
                                 bChordInDatabase = true;
                                 break;

@@ -27,9 +27,6 @@ namespace LorveTix.MusicUtils
 
         public GuitarChordDB()
         {
-            string strWorkingDirectory;
-            strWorkingDirectory = System.IO.Directory.GetCurrentDirectory();
-
             // strStartupPath will always point to the folder where the assembly is located no 
             // matter from where it is called.
             string strStartupPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);

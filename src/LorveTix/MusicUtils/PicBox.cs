@@ -44,8 +44,7 @@ namespace LorveTix.MusicUtils
 
 		protected override void OnPaint(PaintEventArgs pe)
 		{
-			Graphics		grfx			= pe.Graphics;
-			Graphics		g				= grfx;
+			Graphics		g				= pe.Graphics;
 
 			using (Font fntTitle = new Font("Arial", 20))
 			using (SolidBrush brshTitle = new SolidBrush(Color.Black))

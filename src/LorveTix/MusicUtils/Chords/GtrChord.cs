@@ -48,23 +48,15 @@ namespace LorveTix.MusicUtils.Chords
 
 			System.Drawing.Font ft = new Font("Arial",10);
 			
-			DataRow rFp;
-			DataRow rFg;
-			DataRow rOp;
-			DataRow rSp;
 			string strFp;
 			string strFg;
 			string strOp;
 			string strSp;
-			rFp = dr;
-			rFg = dr;
-			rOp = dr;
-			rSp = dr;
 			
-			strFp = rFp["Frets"].ToString();
-			strFg = rFg["Fingers"].ToString();
-			strOp = rOp["Optional"].ToString();
-			strSp = rSp["Sequence"].ToString();
+			strFp = dr["Frets"].ToString();
+			strFg = dr["Fingers"].ToString();
+			strOp = dr["Optional"].ToString();
+			strSp = dr["Sequence"].ToString();
 			
 			
 			for (int i = 0;i < 6;i++)
@@ -98,8 +90,6 @@ namespace LorveTix.MusicUtils.Chords
 							graphics1.DrawString(strSp.Substring(i,1).ToUpper(), ft, bb, 25 + i * 20 - 10+4+1, 125);
 				}
 			}
-			string strRootChar = strFp;
-
 			// The graphics object, brushes and font are released before the bitmap is returned; the
 			// caller owns the bitmap.
 			bb.Dispose();
