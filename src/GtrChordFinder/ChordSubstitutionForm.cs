@@ -21,7 +21,7 @@ namespace GtrChordFinder
         private int _nChordSpellingStartX = 450;
         private int _nChordNotesStartX = 550;
         // One bold font serves the root labels of every rebuild.
-        private Font _fontRoot = new Font("Microsoft Sans Serif", (float)10, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+        private Font _fontRoot = new Font("Microsoft Sans Serif", 10, FontStyle.Bold, GraphicsUnit.Point, 0);
         
         public ChordSubstitutionForm()
         {
@@ -251,7 +251,7 @@ namespace GtrChordFinder
                 {
                     // The stored Y is the row's position without scrolling. Subtracting the scroll
                     // value keeps the text beside its button when the panel scrolls.
-                    g.DrawString(_substituteChordNotes[i].Spelling, fontSpell, brush, (float)_substituteChordNotes[i].SpellingX, (float)_substituteChordNotes[i].SpellingY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                    g.DrawString(_substituteChordNotes[i].Spelling, fontSpell, brush, _substituteChordNotes[i].SpellingX, _substituteChordNotes[i].SpellingY - pnlChordSubstitutes.VerticalScroll.Value, sf);
 
                     // determine if notes are the same
                     int x = 0;
@@ -262,11 +262,11 @@ namespace GtrChordFinder
                         string strNote = _substituteChordNotes[i].NoteNamesArray[j];
                         if (_substituteChordNotes[i].bNotesEqual[j])
                         {
-                            g.DrawString(strNote, fontSpell, brushEqual, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                            g.DrawString(strNote, fontSpell, brushEqual, _substituteChordNotes[i].NotesX + x, _substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
                         }
                         else
                         {
-                            g.DrawString(strNote, fontSpell, brush, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                            g.DrawString(strNote, fontSpell, brush, _substituteChordNotes[i].NotesX + x, _substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
                         }
                         // Each note and each separator take 20 pixels, so note j sits at NotesX +
                         // 40*j. The third note is at NotesX + 80.
@@ -274,7 +274,7 @@ namespace GtrChordFinder
                         // No dash after the last note.
                         if (j < _substituteChordNotes[i].bNotesEqual.Length - 1)
                         {
-                            g.DrawString("-", fontSpell, brush, (float)_substituteChordNotes[i].NotesX + x, (float)_substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
+                            g.DrawString("-", fontSpell, brush, _substituteChordNotes[i].NotesX + x, _substituteChordNotes[i].NotesY - pnlChordSubstitutes.VerticalScroll.Value, sf);
                         }
                         x += 20;
                     }

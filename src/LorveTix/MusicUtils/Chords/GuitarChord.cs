@@ -225,7 +225,7 @@ namespace LorveTix.MusicUtils.Chords
                 else if (Globals.nZoomPercent == 400)
                     nFontSize = 16;
 
-                System.Drawing.Font tFont = new Font("System", (float)nFontSize);
+                System.Drawing.Font tFont = new Font("System", nFontSize);
 
                 nChordStartX = x + Globals.nChordStartX;
                 nChordStartY = y + Globals.nChordStartY;
