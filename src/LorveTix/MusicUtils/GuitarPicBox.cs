@@ -73,7 +73,7 @@ namespace LorveTix.MusicUtils
 
             // Positions have to be set through the neck array Guitar returns, since NECK_INFO is a
             // struct and copies would not keep them.
-            for (int s = 0; s < 6; s++)
+            for (int s = 0; s < _nNoStrings; s++)
             {
                 for (int f = 0; f < _nNoFrets; f++)
                 {
@@ -116,7 +116,7 @@ namespace LorveTix.MusicUtils
 
             Guitar.NECK_INFO[,] neckInfo = _guitar.getNeckInfo();
 
-            for (int s = 0; s < 6; s++)
+            for (int s = 0; s < _nNoStrings; s++)
             {
                 for (int f = 0; f < _nNoFrets; f++)
                 {
@@ -157,7 +157,7 @@ namespace LorveTix.MusicUtils
 
             Guitar.NECK_INFO[,] neckInfo = _guitar.getNeckInfo();
 
-            for (int s = 0; s < 6; s++)
+            for (int s = 0; s < _nNoStrings; s++)
             {
                 for (int f = 0; f < _nNoFrets; f++)
                 {
@@ -247,9 +247,8 @@ namespace LorveTix.MusicUtils
                 }
                 else if (_eNeckSize == GuitarNeckSize.PrintPreview)
                 {
-                    // The preview circle size is taken from the fret count, which is 20 pixels.
-                    nCircleWidth = _nNoFrets;
-                    nCircleHeight = _nNoFrets;
+                    nCircleWidth = 20;
+                    nCircleHeight = 20;
                     nNoteFontSize = 7;
                     nSmallerFontSize = 4;
                     nNoteRectWidth = 20.5f;
@@ -424,7 +423,7 @@ namespace LorveTix.MusicUtils
 
             Guitar.NECK_INFO[,] neckInfo = _guitar.getNeckInfo();
 
-            for (int s = 0; s < 6; s++)
+            for (int s = 0; s < _nNoStrings; s++)
             {
                 for (int f = 0; f < _nNoFrets; f++)
                 {
