@@ -59,7 +59,7 @@ namespace LorveTix.MusicUtils.Chords
 			strSp = dr["Sequence"].ToString();
 			
 			
-			for (int i = 0;i < 6;i++)
+			for (int i = 0;i < Globals.NUMBER_OF_STRINGS;i++)
 			{
 				// An "x" skips the string. Every other character must parse as a single digit, and
 				// fret 1 goes in the top row: (1 - 1) * 20 = 0.

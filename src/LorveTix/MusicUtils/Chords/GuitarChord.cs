@@ -17,11 +17,11 @@ namespace LorveTix.MusicUtils.Chords
         private bool _bMoveable;
 
         // these variables are used to draw the chord
-        private int[] _nFrets = new int[6];
-        private int[] _nFingers = new int[6];
-        private string[] _strIntervals = new string[6];
-        private bool[] _bOptional = new bool[6];
-        private string[] _strNoteNames = new string[6];
+        private int[] _nFrets = new int[Globals.NUMBER_OF_STRINGS];
+        private int[] _nFingers = new int[Globals.NUMBER_OF_STRINGS];
+        private string[] _strIntervals = new string[Globals.NUMBER_OF_STRINGS];
+        private bool[] _bOptional = new bool[Globals.NUMBER_OF_STRINGS];
+        private string[] _strNoteNames = new string[Globals.NUMBER_OF_STRINGS];
 
         public int nChordStartX = Globals.nChordStartX;
         public int nChordStartY = Globals.nChordStartY;
@@ -122,7 +122,7 @@ namespace LorveTix.MusicUtils.Chords
                 string strLowestNoteName = "";
 
                 // find lowest string that is non zero 
-                for (int i = 0; i < 6; i++)
+                for (int i = 0; i < Globals.NUMBER_OF_STRINGS; i++)
                 {
                     // check for lowest note
                     if (_nFrets[i] != -1 && _nFrets[i] < nLowest)
@@ -166,7 +166,7 @@ namespace LorveTix.MusicUtils.Chords
             // come from the key and each string's interval, whatever the fret.
             Guitar g = new Guitar();
 
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < Globals.NUMBER_OF_STRINGS; i++)
             {
                 int stringNum = i;
                 if (_nFrets[i] != -1)		// string plays
@@ -260,7 +260,7 @@ namespace LorveTix.MusicUtils.Chords
 
                 int nFpHeight, nFretPos;
 
-                for (int i = 0; i < 6; i++)
+                for (int i = 0; i < Globals.NUMBER_OF_STRINGS; i++)
                 {
                     if (_nFrets[i] != -1)
                     {
